@@ -38,7 +38,7 @@ namespace CATI_Home
                 FoxWebclient client;
                 JSONAction action = new JSONAction(Action, data);
                 string s_struct = "";
-                if (Serializer.Serialize(action, ref s_struct) == false)
+                if (Serializer.Serialize(action, out s_struct) == false)
                     return false;
                 client = NewWebClient();
                 client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
@@ -48,7 +48,7 @@ namespace CATI_Home
                 // Keeps the container for the next call so the server session survives, since
                 // every call builds a new client.
                 cookies = client.CookieContainer;
-                if (!Serializer.DeSerialize<JSONResponse>(s_struct, ref Response))
+                if (!Serializer.DeSerialize<JSONResponse>(s_struct, out Response))
                     return false;
                 return true;
             }
@@ -67,14 +67,14 @@ namespace CATI_Home
                 FoxWebclient client;
                 JSONAction action = new JSONAction(Action, data);
                 string s_struct = "";
-                if (Serializer.Serialize(action, ref s_struct) == false)
+                if (Serializer.Serialize(action, out s_struct) == false)
                     return false;
                 client = NewWebClient();
                 client.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
                 s_struct = client.UploadString(Properties.Settings.Default.WebServer, "JSON=" + Uri.EscapeDataString(s_struct));
                 cookies = client.CookieContainer;
                 // Reads the same reply into both the common response and the caller's own type.
-                if (!Serializer.DeSerialize<JSONResponse,T>(s_struct, ref Response, ref UserResponse))
+                if (!Serializer.DeSerialize<JSONResponse,T>(s_struct, out Response, out UserResponse))
                     return false;
                 return true;
             }
