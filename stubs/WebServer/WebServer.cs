@@ -86,7 +86,6 @@ namespace CATI_Home.Stubs
 			string name = action == null ? null : action.Action;
 
 			JSONResponse response = new JSONResponse();
-			Cookie cookie = context.Request.Cookies["SESSIONID"];
 			User user;
 			switch (name)
 			{
@@ -109,6 +108,7 @@ namespace CATI_Home.Stubs
 					response.Success = true;
 					break;
 				case "USERINFO":
+					Cookie cookie = context.Request.Cookies["SESSIONID"];
 					if (cookie == null || !sessions.TryGetValue(cookie.Value, out user))
 					{
 						response.ServerData = "not logged in";
