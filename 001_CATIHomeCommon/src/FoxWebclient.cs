@@ -63,10 +63,7 @@ namespace CATI_Home.Common
 			String setCookieHeader = response.Headers[HttpResponseHeader.SetCookie];
 			if (setCookieHeader != null)
 			{
-				// Any Set-Cookie header swaps in a fresh container, dropping all earlier cookies,
-				// including those passed to the constructor, and keeping only those from this
-				// response.
-				CookieContainer = new CookieContainer();
+				// Cookies from this response join the earlier ones, so the session cookie stays.
 				CookieContainer.SetCookies(request.RequestUri, setCookieHeader);
 			}
 			return response;
