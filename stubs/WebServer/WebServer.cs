@@ -33,6 +33,7 @@ namespace CATI_Home.Stubs
 		HttpListener listener = new HttpListener();
 		List<User> users;
 		Dictionary<string, User> sessions = new Dictionary<string, User>();
+		volatile bool stopped;
 
 		/// <summary>
 		/// Number of replies sent gzip-compressed
@@ -63,6 +64,8 @@ namespace CATI_Home.Stubs
 		/// </summary>
 		public void Stop()
 		{
+			// Set first: Close fails the waiting GetContext before IsListening turns false.
+			stopped = true;
 			listener.Close();
 		}
 
@@ -73,7 +76,7 @@ namespace CATI_Home.Stubs
 				while (true)
 					Answer(listener.GetContext());
 			}
-			catch (Exception) when (!listener.IsListening)
+			catch (Exception) when (stopped)
 			{
 			}
 		}
