@@ -39,7 +39,7 @@ namespace CATI_Home.Common
 	}
 
 	/// <summary>
-	/// JSON resonse to actions
+	/// JSON response to actions
 	/// </summary>
 	public class JSONResponse
 	{

@@ -14,13 +14,13 @@ namespace CATI_Home.Common
 		/// </summary>
 		/// <typeparam name="T"></typeparam>
 		/// <param name="value"></param>
-		/// <param name="serializeXML"></param>
+		/// <param name="serializeJSON"></param>
 		/// <returns></returns>
-		public static bool Serialize<T>(T value, out string serializeXML)
+		public static bool Serialize<T>(T value, out string serializeJSON)
 		{
 			// The out value is always set, so on any failure the caller receives an empty string,
 			// never null.
-			serializeXML = "";
+			serializeJSON = "";
 
 			// Check object
 			if (value == null)
@@ -32,7 +32,7 @@ namespace CATI_Home.Common
 			try
 			{
 				// Serialize object to JSON string
-				serializeXML = JsonConvert.SerializeObject(value, Formatting.None);
+				serializeJSON = JsonConvert.SerializeObject(value, Formatting.None);
 
 				return true;
 				}
@@ -77,20 +77,20 @@ namespace CATI_Home.Common
 		/// DeSerialize from JSON string to object
 		/// </summary>
 		/// <typeparam name="T"></typeparam>
-		/// <param name="deserializeXML"></param>
+		/// <param name="deserializeJSON"></param>
 		/// <param name="value"></param>
 		/// <returns></returns>
-		public static bool DeSerialize<T>(string deserializeXML, out T value)
+		public static bool DeSerialize<T>(string deserializeJSON, out T value)
 		{
 			value = default(T);
 
 			// Check json
-			if (deserializeXML == null)
+			if (deserializeJSON == null)
 			{
 				return false;
 			}
 			// Whitespace-only input is rejected here, so it never reaches the deserializer.
-			if (deserializeXML.Trim() == "")
+			if (deserializeJSON.Trim() == "")
 			{
 				return false;
 			}
@@ -98,7 +98,7 @@ namespace CATI_Home.Common
 			try
 			{
 				// Deserialize JSON string to an object
-				value = JsonConvert.DeserializeObject<T>(deserializeXML);
+				value = JsonConvert.DeserializeObject<T>(deserializeJSON);
 			}
 			catch (Exception)
 			{
@@ -115,21 +115,21 @@ namespace CATI_Home.Common
 		/// </summary>
 		/// <typeparam name="T"></typeparam>
 		/// <typeparam name="U"></typeparam>
-		/// <param name="deserializeXML"></param>
+		/// <param name="deserializeJSON"></param>
 		/// <param name="value"></param>
 		/// <param name="subvalue"></param>
 		/// <returns></returns>
-		public static bool DeSerialize<T, U>(string deserializeXML, out T value, out U subvalue)
+		public static bool DeSerialize<T, U>(string deserializeJSON, out T value, out U subvalue)
 		{
 			value = default(T);
 			subvalue = default(U);
 
 			// Check json
-			if (deserializeXML == null)
+			if (deserializeJSON == null)
 			{
 				return false;
 			}
-			if (deserializeXML.Trim() == "")
+			if (deserializeJSON.Trim() == "")
 			{
 				return false;
 			}
@@ -137,11 +137,11 @@ namespace CATI_Home.Common
 			try
 			{
 				// Deserialize JSON string to an object
-				value = JsonConvert.DeserializeObject<T>(deserializeXML);
+				value = JsonConvert.DeserializeObject<T>(deserializeJSON);
 
 				// The text is parsed a second time as a JObject so that the Data member can be
 				// pulled out; a top-level JSON array fails the cast and lands in the catch.
-				var json = (JObject)JsonConvert.DeserializeObject(deserializeXML);
+				var json = (JObject)JsonConvert.DeserializeObject(deserializeJSON);
 				var sub = json["Data"];
 				if (sub == null)
 				{
