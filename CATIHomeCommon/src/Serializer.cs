@@ -35,12 +35,12 @@ namespace CATI_Home.Common
 				serializeJSON = JsonConvert.SerializeObject(value, Formatting.None);
 
 				return true;
-				}
+			}
 			catch (Exception)
 			{
-					return false;
-				}
+				return false;
 			}
+		}
 
 		/// <summary>
 		/// Serialize object
@@ -52,7 +52,6 @@ namespace CATI_Home.Common
 		{
 			// This overload cannot tell a failure from valid output, because every failure returns
 			// an empty string.
-			string serializeJSON = "";
 
 			// Check object
 			if (value == null)
@@ -63,9 +62,7 @@ namespace CATI_Home.Common
 			try
 			{
 				// Serialize object to JSON string
-				serializeJSON = JsonConvert.SerializeObject(value, Formatting.None);
-
-				return serializeJSON;
+				return JsonConvert.SerializeObject(value, Formatting.None);
 			}
 			catch (Exception)
 			{
